@@ -1,4 +1,3 @@
-using LogicCom;
 using System;
 using System.Text;
 
