@@ -59,6 +59,10 @@ namespace ClientCommonDLL
         /// <returns></returns>
         public static string ToColumnNameStr(this ColumnInfo[] columnArr)
         {
+            if (columnArr.Length == 0)
+            {
+                return "";
+            }
             StringBuilder columnNames = new StringBuilder();
             foreach (var eachColumn in columnArr)
             {

@@ -78,13 +78,17 @@ namespace ClientCommonDLL
             catch (WebException we)//http 错误状态码的异常处理
             {
                 // An HTTP error status still returns a response, so its body can be read; a
-                // WebException without a response gives null here.
+                // WebException without a response is thrown on with its cause.
                 HttpWebResponse resp = (HttpWebResponse)we.Response;
+                if (resp == null)
+                {
+                    throw;
+                }
                 response = resp;
             }
             catch
             {
-
+                throw;
             }
             if (response != null)
             {
