@@ -86,10 +86,6 @@ namespace ClientCommonDLL
                 }
                 response = resp;
             }
-            catch
-            {
-                throw;
-            }
             if (response != null)
             {
                 // Keeps only the latest response's Set-Cookie header, overwriting the previous
